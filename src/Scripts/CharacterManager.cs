@@ -1,0 +1,150 @@
+using UnityEngine;
+using System.Collections;
+
+public class CharacterManager : MonoBehaviour
+{
+    public float growthScale;
+    public float growthMass;
+    public float shrinkScale;
+    public float shrinkMass;
+
+    public bool isDead = false;
+
+    public float maxScale;
+    public float MaxMass;
+
+    public float jumpForceRate;
+    public float maxJumpForce = 10000;
+    public float minJumpForce = 800;
+
+    float minScale;
+    float MinMass;
+
+    public bool help = false;
+
+    private Rigidbody2D characterRB;
+
+    private Vector3 characterPostion;
+    private Vector3 characterScale;
+    private float characterStoredMass;
+    public float characterJumpforce;
+
+    UnityStandardAssets._2D.PlatformerCharacter2D pcmd;
+
+    // Use this for initialization
+    void Start()
+    {
+        Init();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        //limiting the mass to 300 to prevent bugs
+        characterRB.mass = Mathf.Clamp(characterRB.mass, MinMass, 300);
+
+        Shrink();
+    }
+
+    public void Init()
+    {
+        characterRB = GetComponent<Rigidbody2D>();
+        characterPostion = transform.position;
+        characterScale = transform.localScale;
+        pcmd = GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>();
+        characterJumpforce = pcmd.m_JumpForce;
+        minScale = characterScale.y;
+        MinMass = 1.0f;
+        isDead = false;
+    }
+
+    public void CheckPoint()
+    {
+        characterPostion = transform.position;
+        characterScale = transform.localScale;
+        characterStoredMass = characterRB.mass;
+        characterJumpforce = pcmd.m_JumpForce;
+    }
+
+    public void ResetCharacterToLastCheckPoint()
+    {
+        transform.position = characterPostion;
+        transform.localScale = characterScale;
+        characterRB.mass = characterStoredMass;
+        GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>().m_JumpForce = characterJumpforce;
+
+        GetComponent<SpriteRenderer>().flipX = false;
+        pcmd.m_FacingRight = true;
+    }
+
+    public void Shrink()
+    {
+        if (transform.localScale.y > minScale)
+        {
+            transform.localScale -= new Vector3(shrinkScale, shrinkScale, shrinkScale) * Time.deltaTime;
+        }
+        else return;
+        if (characterRB.mass > MinMass)
+        {
+            characterRB.mass -= shrinkMass;
+        }
+        else return;
+
+        if(characterJumpforce >= minJumpForce){
+            help = false;
+            characterJumpforce -= jumpForceRate;
+            Debug.Log(characterJumpforce);
+        }
+
+
+    }
+
+    public void Grow()
+    {
+        if (transform.localScale.y < maxScale)
+        {
+            transform.localScale += new Vector3(growthScale, growthScale, growthScale) * Time.deltaTime;
+        }
+        else return;
+        if (characterRB.mass < MaxMass)
+        {
+            characterRB.mass += growthMass;   
+        }
+        else return;
+
+        if (characterJumpforce <= maxJumpForce)
+        {
+            help = true;
+            characterJumpforce += jumpForceRate;
+        }
+
+    }
+
+    public void Die()
+    {
+        isDead = true;
+        StartCoroutine("CharacterDeath");
+    }
+
+    public IEnumerator CharacterDeath()
+    {
+        ResetCharacterToLastCheckPoint();
+
+        return null;
+    }
+
+    public void Win()
+    {
+        StartCoroutine("CharacterWin");
+    }
+
+    public IEnumerator CharacterWin()
+    {
+        return null;
+    }
+
+    public void OnParticleCollision(GameObject other)
+    {
+        Grow();
+    }
+}
