@@ -5,7 +5,7 @@ public class CheckpointManager : MonoBehaviour
 
     bool CheckPointUsed = false;
 
-    void OnTriggerExit(Collider other)
+    void OnTriggerExit2D(Collider2D other)
     {
         if (CheckPointUsed) return;
 
