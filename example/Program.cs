@@ -19,6 +19,8 @@ var mesh = water.AddComponent<MeshFilter>().mesh = new Mesh { vertices = Enumera
 water.AddComponent<PolygonCollider2D>().points = mesh.vertices.Skip(51).Append(mesh.vertices[50]).Append(mesh.vertices[0]).Select(v => (Vector2)v).ToArray();
 water.AddComponent<WaterArea>();
 var fader = game.screenFader = new GameObject().AddComponent<ScreenFader>();
+fader.TransitionScreen = fader.gameObject.AddComponent<CanvasGroup>();
+fader.rate = 0.25f;
 var rain = new GameObject();
 rain.AddComponent<RainManager>();
 game.audioBank = new GameObject().AddComponent<AudioBank>();
@@ -54,3 +56,8 @@ player.SendMessage("Die");
 Print("died");
 player.SendMessage("Win");
 Print("won");
+foreach (var fade in new[] { "FadeIn", "FadeOut", "FadeInandOut" })
+{
+    fader.StartCoroutine(fade);
+    Console.WriteLine($"{fade}: alpha {fader.TransitionScreen.alpha}");
+}

@@ -85,4 +85,18 @@ public class ScriptTests
         Assert.All(mesh.vertices.Skip(51), v => Assert.Equal(-0.5f + 0.25f * Mathf.Sin(4.5f), v.y));
     }
 
+    [Fact]
+    public void FadeInandOutEndsFadedOut()
+    {
+        var fader = new GameObject().AddComponent<ScreenFader>();
+        var screen = fader.TransitionScreen = fader.gameObject.AddComponent<CanvasGroup>();
+        fader.rate = 0.25f;
+        fader.StartCoroutine(fader.FadeIn());
+        var afterFadeIn = screen.alpha;
+        fader.StartCoroutine(fader.FadeOut());
+        var afterFadeOut = screen.alpha;
+        screen.alpha = 0.5f;
+        fader.StartCoroutine(fader.FadeInandOut());
+        Assert.Equal((1, 0, 0), (afterFadeIn, afterFadeOut, screen.alpha));
+    }
 }

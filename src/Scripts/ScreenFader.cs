@@ -5,7 +5,7 @@ public class ScreenFader : MonoBehaviour
 {
     public enum TransitionType { FadeIn, FadeOut }
 
-    CanvasGroup TransitionScreen;
+    public CanvasGroup TransitionScreen;
     public bool CanTransition;
     public float rate;
 
@@ -30,5 +30,6 @@ public class ScreenFader : MonoBehaviour
     public IEnumerator FadeInandOut()
     {
         yield return FadeIn();
+        yield return FadeOut();
     }
 }
