@@ -1,4 +1,3 @@
-// The host's part, as the README says.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -37,7 +36,7 @@ void RainyFrames(int count)
     }
 }
 void Print(string step) => Console.WriteLine($"{step}: position ({player.transform.position.x}, {player.transform.position.y}) " +
-    $"scale {player.transform.localScale.y:0.00} mass {player.GetComponent<Rigidbody2D>().mass} jump force {character.characterJumpforce} " +
+    $"scale {player.transform.localScale.y:0.00} mass {player.GetComponent<Rigidbody2D>().mass} jump force {player.GetComponent<PlatformerCharacter2D>().m_JumpForce} " +
     $"dead {character.isDead} water {mesh.vertices[51].y:0.00} {mesh.vertices[76].y:0.00} {mesh.vertices[101].y:0.00}");
 
 Time.deltaTime = 0.1f;
@@ -55,7 +54,6 @@ Print("walked on, 5 frames of rain");
 player.SendMessage("Die");
 Print("died");
 player.SendMessage("Win");
-Print("won");
 foreach (var fade in new[] { "FadeIn", "FadeOut", "FadeInandOut" })
 {
     fader.StartCoroutine(fade);

@@ -24,7 +24,7 @@ public class ScriptTests
     }
 
     (float, float, float) ScaleMassJumpForce() =>
-        (player.transform.localScale.y, player.GetComponent<Rigidbody2D>().mass, character.characterJumpforce);
+        (player.transform.localScale.y, player.GetComponent<Rigidbody2D>().mass, player.GetComponent<PlatformerCharacter2D>().m_JumpForce);
 
     [Fact]
     public void RainGrowsScaleMassAndJumpForceUpToTheirCaps()
@@ -49,6 +49,7 @@ public class ScriptTests
         var checkpoint = new GameObject();
         checkpoint.AddComponent<CheckpointManager>();
         checkpoint.SendMessage("OnTriggerExit2D", new GameObject().AddComponent<Collider2D>());
+        player.SendMessage("Die");
         player.transform.position = new Vector3(2, 0, 0);
         checkpoint.SendMessage("OnTriggerExit2D", player.GetComponent<Collider2D>());
         player.transform.position = new Vector3(6, 0, 0);
@@ -57,8 +58,8 @@ public class ScriptTests
         var controller = player.GetComponent<PlatformerCharacter2D>();
         controller.m_FacingRight = false;
         player.SendMessage("Die");
-        var (scale, mass, _) = ScaleMassJumpForce();
-        Assert.Equal((2, 1, 1), (player.transform.position.x, scale, mass));
+        var (scale, mass, jumpForce) = ScaleMassJumpForce();
+        Assert.Equal((2, 1, 1, 400), (player.transform.position.x, scale, mass, jumpForce));
         Assert.True(!player.GetComponent<SpriteRenderer>().flipX && controller.m_FacingRight && character.isDead);
     }
 

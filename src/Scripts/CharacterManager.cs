@@ -51,6 +51,7 @@ public class CharacterManager : MonoBehaviour
         characterRB = GetComponent<Rigidbody2D>();
         characterPostion = transform.position;
         characterScale = transform.localScale;
+        characterStoredMass = characterRB.mass;
         pcmd = GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>();
         characterJumpforce = pcmd.m_JumpForce;
         minScale = characterScale.y;
@@ -90,10 +91,10 @@ public class CharacterManager : MonoBehaviour
         }
         else return;
 
-        if(characterJumpforce >= minJumpForce){
+        if(pcmd.m_JumpForce >= minJumpForce){
             help = false;
-            characterJumpforce -= jumpForceRate;
-            Debug.Log(characterJumpforce);
+            pcmd.m_JumpForce -= jumpForceRate;
+            Debug.Log(pcmd.m_JumpForce);
         }
 
 
@@ -112,10 +113,10 @@ public class CharacterManager : MonoBehaviour
         }
         else return;
 
-        if (characterJumpforce <= maxJumpForce)
+        if (pcmd.m_JumpForce <= maxJumpForce)
         {
             help = true;
-            characterJumpforce += jumpForceRate;
+            pcmd.m_JumpForce += jumpForceRate;
         }
 
     }
