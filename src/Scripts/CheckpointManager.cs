@@ -11,8 +11,7 @@ public class CheckpointManager : MonoBehaviour
 
         if (other.tag == "Player")
         {
-            CharacterManager characterManager = other.GetComponent<CharacterManager>();
-            characterManager.CheckPoint();
+            other.GetComponent<CharacterManager>().CheckPoint();
             CheckPointUsed = true;
         }
     }
