@@ -24,7 +24,7 @@ public class CharacterManager : MonoBehaviour
 
     private Rigidbody2D characterRB;
 
-    private Vector3 characterPostion;
+    private Vector3 characterPosition;
     private Vector3 characterScale;
     private float characterStoredMass;
     public float characterJumpforce;
@@ -49,7 +49,7 @@ public class CharacterManager : MonoBehaviour
     public void Init()
     {
         characterRB = GetComponent<Rigidbody2D>();
-        characterPostion = transform.position;
+        characterPosition = transform.position;
         characterScale = transform.localScale;
         characterStoredMass = characterRB.mass;
         pcmd = GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>();
@@ -61,7 +61,7 @@ public class CharacterManager : MonoBehaviour
 
     public void CheckPoint()
     {
-        characterPostion = transform.position;
+        characterPosition = transform.position;
         characterScale = transform.localScale;
         characterStoredMass = characterRB.mass;
         characterJumpforce = pcmd.m_JumpForce;
@@ -69,7 +69,7 @@ public class CharacterManager : MonoBehaviour
 
     public void ResetCharacterToLastCheckPoint()
     {
-        transform.position = characterPostion;
+        transform.position = characterPosition;
         transform.localScale = characterScale;
         characterRB.mass = characterStoredMass;
         GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>().m_JumpForce = characterJumpforce;
