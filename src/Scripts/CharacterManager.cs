@@ -29,7 +29,7 @@ public class CharacterManager : MonoBehaviour
     private float characterStoredMass;
     public float characterJumpforce;
 
-    UnityStandardAssets._2D.PlatformerCharacter2D pcmd;
+    UnityStandardAssets._2D.PlatformerCharacter2D controller;
 
     // Use this for initialization
     void Start()
@@ -52,8 +52,8 @@ public class CharacterManager : MonoBehaviour
         characterPosition = transform.position;
         characterScale = transform.localScale;
         characterStoredMass = characterRB.mass;
-        pcmd = GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>();
-        characterJumpforce = pcmd.m_JumpForce;
+        controller = GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>();
+        characterJumpforce = controller.m_JumpForce;
         minScale = characterScale.y;
         MinMass = 1.0f;
         isDead = false;
@@ -64,7 +64,7 @@ public class CharacterManager : MonoBehaviour
         characterPosition = transform.position;
         characterScale = transform.localScale;
         characterStoredMass = characterRB.mass;
-        characterJumpforce = pcmd.m_JumpForce;
+        characterJumpforce = controller.m_JumpForce;
     }
 
     public void ResetCharacterToLastCheckPoint()
@@ -75,7 +75,7 @@ public class CharacterManager : MonoBehaviour
         GetComponent<UnityStandardAssets._2D.PlatformerCharacter2D>().m_JumpForce = characterJumpforce;
 
         GetComponent<SpriteRenderer>().flipX = false;
-        pcmd.m_FacingRight = true;
+        controller.m_FacingRight = true;
     }
 
     public void Shrink()
@@ -91,10 +91,10 @@ public class CharacterManager : MonoBehaviour
         }
         else return;
 
-        if(pcmd.m_JumpForce >= minJumpForce){
+        if(controller.m_JumpForce >= minJumpForce){
             help = false;
-            pcmd.m_JumpForce -= jumpForceRate;
-            Debug.Log(pcmd.m_JumpForce);
+            controller.m_JumpForce -= jumpForceRate;
+            Debug.Log(controller.m_JumpForce);
         }
 
 
@@ -113,10 +113,10 @@ public class CharacterManager : MonoBehaviour
         }
         else return;
 
-        if (pcmd.m_JumpForce <= maxJumpForce)
+        if (controller.m_JumpForce <= maxJumpForce)
         {
             help = true;
-            pcmd.m_JumpForce += jumpForceRate;
+            controller.m_JumpForce += jumpForceRate;
         }
 
     }
