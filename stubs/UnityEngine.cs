@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: only the members that src/Scripts calls, and SendMessage for the host.
-// No physics or rendering. A coroutine runs to its end at once, not once a frame.
+// A coroutine runs to its end at once, not once a frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
