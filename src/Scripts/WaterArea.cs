@@ -27,16 +27,16 @@ public class WaterArea : MonoBehaviour
     {
         var waterVertices = new List<Vector3>(_mesh.vertices);
 
-        var speed = 0.0f;
+        var inverseSpeed = 0.0f;
         if (Speed != 0)
         {
-            speed = 1 / Speed;
+            inverseSpeed = 1 / Speed;
         }
 
         for (var i = 51; i < _mesh.vertexCount; i++)
         {
             var v = waterVertices[i];
-            waterVertices[i] = new Vector3(v.x, -0.5f + 0.5f * Amplitude * Mathf.Sin((Time.time + v.x * speed) * Frequency), 0);
+            waterVertices[i] = new Vector3(v.x, -0.5f + 0.5f * Amplitude * Mathf.Sin((Time.time + v.x * inverseSpeed) * Frequency), 0);
         }
 
         _mesh.SetVertices(waterVertices);
